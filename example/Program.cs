@@ -82,6 +82,7 @@ public static class Host {
 		hero.walkSound = o.AddComponent<AudioSource>();
 		hero.changeSound = o.AddComponent<AudioSource>();
 		hero.speed = 5;
+		Thing(name + " Box", "Untagged", x, -0.4f).transform.parent = o.transform;
 		return hero;
 	}
 

@@ -51,6 +51,7 @@ public class PlayerBlack : Player {
 			// A carried object is found as the child named nameHolding; its offset follows
 			// lastPosition, with 0 below, 1 left, 2 right and 3 above.
 			if(transform.childCount > 0){
+				nameHolding = transform.GetChild(0).name;
 				if(lastPosition == 0){
 					transform.FindChild (nameHolding).transform.position = new Vector3(transform.position.x, transform.position.y - 0.4f, 0f);
 				}

@@ -30,6 +30,7 @@ public class PlayerWhite : Player {
 			
 			// The offset follows lastPosition: 0 below, 1 left, 2 right, 3 above.
 			if(transform.childCount > 0){
+				nameHolding = transform.GetChild(0).name;
 				if(lastPosition == 0){
 					transform.FindChild (nameHolding).transform.position = new Vector3(transform.position.x, transform.position.y - 0.4f, 0f);
 				}

@@ -146,4 +146,20 @@ public class GameTests {
 		Assert.True(Get<PlayerWhite>("PlayerWhite").blackActive);
 		Assert.True(Get<PlayerBlack>("PlayerBlack").blackActive);
 	}
+
+	[Fact]
+	public void AHeroCarriesItsBoxUntilQIsReleased () {
+		Host.Build("level");
+		Transform hero = GameObject.Find("PlayerWhite").transform, box = GameObject.Find("PlayerWhite Box").transform;
+		Host.Frame("Horizontal=1");
+		Assert.Equal(hero.position + new Vector3(0.4f, 0, 0), box.position);
+		Host.Frame("Vertical=-1");
+		Assert.Equal(hero.position - new Vector3(0, 0.4f, 0), box.position);
+		Host.Frame("q");
+		Host.Frame("Vertical=-1");
+		Vector3 dropped = box.position;
+		Frames("Horizontal=1", 5);
+		Assert.Equal(dropped, box.position);
+		Assert.Equal(0, hero.childCount);
+	}
 }
