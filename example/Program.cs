@@ -100,7 +100,7 @@ public static class Host {
 		SetInput(line);
 		Send("Update");
 		// Stand-in for the physics: objects whose colliders are less than 1 apart on x and y touch.
-		List<GameObject> bodies = GameObject.sceneObjects.FindAll(o => o.activeSelf && o.GetComponent<Collider2D>() != null && o.GetComponent<Collider2D>().enabled);
+		List<GameObject> bodies = GameObject.sceneObjects.FindAll(o => o.activeSelf && o.GetComponent<Collider2D>()?.enabled == true);
 		for (int i = 0; i < bodies.Count; i++) {
 			for (int j = i + 1; j < bodies.Count; j++) {
 				Transform a = bodies[i].transform, b = bodies[j].transform;
@@ -139,11 +139,13 @@ public static class Host {
 	static string Describe (GameObject o) {
 		Vector3 p = o.transform.position;
 		string line = string.Format(CultureInfo.InvariantCulture, "{0} ({1:0.##}, {2:0.##}, {3:0.##}) {4}", o.name, p.x, p.y, p.z, o.activeSelf ? "active" : "inactive");
-		if (o.GetComponent<Renderer>() != null) {
-			line += " renderer " + (o.GetComponent<Renderer>().enabled ? "on" : "off");
+		Renderer renderer = o.GetComponent<Renderer>();
+		if (renderer != null) {
+			line += " renderer " + (renderer.enabled ? "on" : "off");
 		}
-		if (o.GetComponent<Collider2D>() != null) {
-			line += " collider " + (o.GetComponent<Collider2D>().enabled ? "on" : "off");
+		Collider2D collider = o.GetComponent<Collider2D>();
+		if (collider != null) {
+			line += " collider " + (collider.enabled ? "on" : "off");
 		}
 		Animator animator = o.GetComponent<Animator>();
 		if (animator != null) {
