@@ -150,6 +150,11 @@ public class GameTests {
 	[Fact]
 	public void AHeroCarriesItsBoxUntilQIsReleased () {
 		Host.Build("level");
+		Transform black = GameObject.Find("PlayerBlack").transform;
+		Host.Frame("Jump");
+		Host.Frame("Horizontal=-1");
+		Assert.Equal(black.position - new Vector3(0.4f, 0, 0), GameObject.Find("PlayerBlack Box").transform.position);
+		Host.Frame("Jump");
 		Transform hero = GameObject.Find("PlayerWhite").transform, box = GameObject.Find("PlayerWhite Box").transform;
 		Host.Frame("Horizontal=1");
 		Assert.Equal(hero.position + new Vector3(0.4f, 0, 0), box.position);
